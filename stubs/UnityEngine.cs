@@ -63,7 +63,7 @@ namespace UnityEngine
 			while ((next = waiting.Where(w => w.due <= end).OrderBy(w => w.due).FirstOrDefault()) != null)
 			{
 				waiting.Remove(next);
-				Time.time = Math.Max(Time.time, next.due);
+				Time.time = next.due;
 				Resume(next.owner, next.routine);
 			}
 			Time.time = end;
