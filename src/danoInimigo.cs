@@ -20,9 +20,7 @@ public class danoInimigo : MonoBehaviour {
 			if ( vida <= 0 && !morreu){
 				morreu=true;
 				morreuInimigo();
-				int a = PlayerPrefs.GetInt("inimigoM");
-				a++;
-				PlayerPrefs.SetInt("inimigoM",a);
+				PlayerPrefs.SetInt("inimigoM",PlayerPrefs.GetInt("inimigoM")+1);
 			}
 			vida--;
 		}
@@ -32,7 +30,7 @@ public class danoInimigo : MonoBehaviour {
 	/// Spawns the corpse at posicaoColider's position and rotation, then removes the enemy.
 	/// </summary>
 	public virtual void morreuInimigo (){
-		GameObject c = Instantiate (inimigoMorto , posicaoColider.transform.position , posicaoColider.transform.rotation ) as GameObject ;
+		Instantiate (inimigoMorto , posicaoColider.transform.position , posicaoColider.transform.rotation );
 		Destroy(gameObject);
 	}
 }
