@@ -42,9 +42,9 @@ public class pontosFase3 : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			RaycastHit hit = default(RaycastHit);
-			Ray mousePosition = Camera.main.ScreenPointToRay(Input.mousePosition);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast(mousePosition, out hit))
+			if (Physics.Raycast(ray, out hit))
 			{
 				// The three tags are checked independently, and each expects its own collider
 				// under the pointer.
