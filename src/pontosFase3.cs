@@ -85,10 +85,10 @@ public class pontosFase3 : MonoBehaviour
 		audio.PlayOneShot(shot);
 		// Each line appears half a second after the previous one with a shot sound, so the full
 		// list takes 1.5 seconds before any rank is shown.
-		chaves.text = "Keys : " + PlayerPrefs.GetInt("chave").ToString();
+		chaves.text = "Keys : " + PlayerPrefs.GetInt("chave");
 		yield return new WaitForSeconds(0.5f);
 		audio.PlayOneShot(shot);
-		inimigos.text = "Enemies Defeated : " + PlayerPrefs.GetInt("inimigoM").ToString();
+		inimigos.text = "Enemies Defeated : " + PlayerPrefs.GetInt("inimigoM");
 		yield return new WaitForSeconds(0.5f);
 		audio.PlayOneShot(shot);
 		arma.text = "Weapon : MP5K ";
